@@ -1,0 +1,115 @@
+using System;
+using System.Windows.Forms;
+
+using DialogTemplate;
+using Echelon.LNS.Interop;
+using System.Xml.XPath;
+
+namespace ZallaNex.DevicePlugIn 
+{
+	// UCPTswitch2AL : Controls configuration property of type switch2AL 
+  public class UCPTswitch2AL 
+  {
+    #region Private members
+    private byte m_switch_on;
+    private byte m_switch_off;
+
+    private LcaError             m_err;           // if error occurs writing to NV, error obj set
+    private LcaConfigProperty    m_cp;            // config property object
+    private LcaDataPoint         m_dp;            // data point used to read/write to/from device
+
+    // boolean flag indicating if data (in RAM) needs to be saved to device (not in RAM)
+    private bool        m_save;     
+    #endregion // private members
+    
+    // load config. prop. from RAM (not device) into object's properties
+	  public void Load()
+    {
+      Array slData;
+
+      // RawValue is one-based: index 1 is the on byte and index 2 is the off byte.
+      slData = (Array)m_dp.RawValue;
+
+      m_switch_on = (byte)slData.GetValue(1);
+      m_switch_off = (byte)slData.GetValue(2);
+
+      m_save = false;         // no need to save to device since just loaded
+    }
+
+    // if m_save is true (not in sync with device), save to device
+	  public bool Save()
+    {
+      bool bSaveFailed = false;
+      
+      if (m_save)                                               // save only if data has changed
+      {
+        // Sized from the property's byte length; every byte after the first two is sent as zero.
+        Byte[] buf = new Byte[m_cp.ByteLength];                 // create a byte array to hold data
+      
+        buf[0] = m_switch_on;
+        buf[1] = m_switch_off;
+        
+        try
+        {
+          m_dp.RawValue = buf;
+        }
+        catch
+        {
+          // A communication error returns a failed save, and any other error is rethrown with the
+          // LNS description.
+          if (m_err.Number != Constants.LCA_UPDATE_COMM_ERR)        // if error not due to comm issue 
+            {
+              throw new Exception(m_err.Description);                   // ...throw a fatal exception
+            }
+          else
+            {
+              bSaveFailed = true;
+            }
+        }
+        // Cleared even when the write fails, so nothing is written again until a value is changed.
+        m_save = false;
+      }
+      return bSaveFailed;
+    }
+
+    // accessor methods
+    public byte SwitchOn 
+    {
+      get
+      {
+        return m_switch_on;
+      }
+      set
+	    {
+        // Assigning an equal value leaves the save flag untouched.
+        if(m_switch_on != value)
+        {
+          m_switch_on = value;
+          m_save = true;
+        }
+	    }
+    }
+
+    public byte SwitchOff 
+    {
+      get
+      {
+        return m_switch_off;
+      }
+      set
+	    {
+        if(m_switch_off != value)
+        {
+          m_switch_off = value;
+          m_save = true;
+        }
+	    }
+    }
+
+    // accessor methods
+    public bool NeedToSave()
+    {
+      return m_save;
+    }
+  }
+}
