@@ -96,6 +96,7 @@ namespace ZallaNex.DevicePlugIn
 			m_setting = new ZallaNex.DevicePlugIn.Properties.Settings();
 			this.Text = caption;
 
+			CreateHandle(); // LoadPlugin's BeginInvoke needs the window handle
 			Update();
 			LoadPlugin(lca_object, lca_system); // Load Device
 		}

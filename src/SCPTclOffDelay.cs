@@ -18,6 +18,18 @@ namespace ZallaNex.DevicePlugIn
 		private bool                 m_save;
 		private decimal              m_value;
 
+		/// <summary>
+		/// Finds the config property SCPTclOffDelay of the object, keeps its data point and the system's
+		/// error object for Save, and loads the value.
+		/// </summary>
+		public SCPTclOffDelay(LcaSystem system, LcaLonMarkObject lonmarkObject)
+		{
+			m_cp = lonmarkObject.ConfigProperties.ItemByName("SCPTclOffDelay");
+			m_dp = m_cp.GetDataPoint();
+			m_err = system.LastError;
+			Load();
+		}
+
 		public void Load()
 		{
 			m_value = Convert.ToDecimal (m_dp.FormattedValue);

@@ -18,6 +18,18 @@ namespace ZallaNex.DevicePlugIn
 		private bool                 m_save;
 		private decimal              m_value;
 
+		/// <summary>
+		/// Finds the config property SCPTmaxSendTime of the object's network variable nv, keeps its data point and the system's
+		/// error object for Save, and loads the value.
+		/// </summary>
+		public SCPTmaxSendTime(LcaSystem system, LcaLonMarkObject lonmarkObject, string nv)
+		{
+			m_cp = lonmarkObject.NetworkVariables.ItemByName(nv).ConfigProperties.ItemByName("SCPTmaxSendTime");
+			m_dp = m_cp.GetDataPoint();
+			m_err = system.LastError;
+			Load();
+		}
+
 		public void Load()
 		{
 			// Loading discards any pending change, so NeedToSave is false until Value is set

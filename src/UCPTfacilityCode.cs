@@ -19,6 +19,16 @@ namespace ZallaNex.DevicePlugIn
     // boolean flag indicating if data (in RAM) needs to be saved to device (not in RAM)
     private bool m_save;     
   
+    // finds the i-th facility code of the object (0-based: UCPTfacility_1 is 0), keeps its data
+    // point and the system's error object for Save, and loads the value
+    public UCPTfacilityCode(LcaSystem system, LcaLonMarkObject lonmarkObject, int i)
+    {
+      m_cp = lonmarkObject.ConfigProperties.ItemByName("UCPTfacility_" + (i + 1));
+      m_dp = m_cp.GetDataPoint();
+      m_err = system.LastError;
+      Load();
+    }
+
     // load config. prop. from RAM (not device) into object's properties
 	  public void Load()
     {

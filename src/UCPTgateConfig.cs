@@ -46,6 +46,16 @@ namespace ZallaNex.DevicePlugIn
     private bool        m_save;     
 	  #endregion // private members
 
+    // finds the config. prop. UCPTgateConfig of the object, keeps its data point and the system's error
+    // object for Save, and loads the value
+    public UCPTgateConfig(LcaSystem system, LcaLonMarkObject lonmarkObject)
+    {
+      m_cp = lonmarkObject.ConfigProperties.ItemByName("UCPTgateConfig");
+      m_dp = m_cp.GetDataPoint();
+      m_err = system.LastError;
+      Load();
+    }
+
     // load config. prop. from RAM (not device) into object's properties
 	  public void Load()
     {

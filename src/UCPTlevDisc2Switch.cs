@@ -36,6 +36,16 @@ namespace ZallaNex.DevicePlugIn
     private bool        m_save;     
     #endregion // private members
 
+    // finds the config. prop. UCPTlevDisc2Switch of the object, keeps its data point and the system's error
+    // object for Save, and loads the value
+    public UCPTlevDisc2Switch(LcaSystem system, LcaLonMarkObject lonmarkObject)
+    {
+      m_cp = lonmarkObject.ConfigProperties.ItemByName("UCPTlevDisc2Switch");
+      m_dp = m_cp.GetDataPoint();
+      m_err = system.LastError;
+      Load();
+    }
+
     // load config. prop. from RAM (not device) into object's properties
 	  public void Load()
     {

@@ -46,6 +46,17 @@ namespace ZallaNex.DevicePlugIn
     // boolean flag indicating if data (in RAM) needs to be saved to device (not in RAM)
     private bool        m_save;     
   
+    // finds the config. prop. UCPTreaderCnf of the object, keeps its data point and the system's error
+    // object for Save, and loads the value
+    public UCPTreaderCnf(LcaSystem system, LcaLonMarkObject lonmarkObject)
+    {
+      m_cp = lonmarkObject.ConfigProperties.ItemByName("UCPTreaderCnf");
+      m_dp = m_cp.GetDataPoint();
+      m_err = system.LastError;
+      m_RFU = new byte[NUM_RFU];
+      Load();
+    }
+
     // load config. prop. from RAM (not device) into object's properties
 	  public void Load()
     {

@@ -21,6 +21,16 @@ namespace ZallaNex.DevicePlugIn
     // boolean flag indicating if data (in RAM) needs to be saved to device (not in RAM)
     private bool        m_save;     
   
+    // finds the config. prop. UCPTswitch2LevDisc of the object, keeps its data point and the system's error
+    // object for Save, and loads the value
+    public UCPTswitch2LevDisc(LcaSystem system, LcaLonMarkObject lonmarkObject)
+    {
+      m_cp = lonmarkObject.ConfigProperties.ItemByName("UCPTswitch2LevDisc");
+      m_dp = m_cp.GetDataPoint();
+      m_err = system.LastError;
+      Load();
+    }
+
     // load config. prop. from RAM (not device) into object's properties
 	  public void Load()
     {

@@ -21,6 +21,14 @@ namespace ZallaNex.DevicePlugIn
     private byte  m_Minor;
  	  private byte  m_Revision;
   
+    // reads the version network variable of the Node Object
+    public UCPTversion(LcaLonMarkObject nodeObject)
+    {
+      m_nv = nodeObject.NetworkVariables.ItemByName("nvoVersion");
+      m_dp = m_nv.GetDataPoint();
+      Load();
+    }
+
 	  public void Load()
     {
       Array slData;
