@@ -20,6 +20,7 @@ namespace LCADRF32Lib
         /// </summary>
         public int OpenCatalog(string catalogPath, int mode, out int sessionId)
         {
+            catalogPath = LocalPath(catalogPath);
             sessionId = 0;
             if (!Directory.Exists(catalogPath))
                 return (int)eLcaErrCodes.lcaerrNotFound;
@@ -34,6 +35,7 @@ namespace LCADRF32Lib
         public int CatalogAddDir(int sessionId, string dir)
         {
             string file;
+            dir = LocalPath(dir);
             if (!s_sessions.TryGetValue(sessionId, out file))
                 return (int)eLcaErrCodes.lcaerrNotOpen;
             if (!Directory.Exists(dir))
@@ -51,6 +53,14 @@ namespace LCADRF32Lib
         public int CatalogRefresh(int sessionId)
         {
             return s_sessions.ContainsKey(sessionId) ? (int)eLcaErrCodes.lcaerrOK : (int)eLcaErrCodes.lcaerrNotOpen;
+        }
+
+        /// <summary>
+        /// The plug-in builds Windows paths; here the folders are local ones.
+        /// </summary>
+        private static string LocalPath(string path)
+        {
+            return path.Replace('\\', Path.DirectorySeparatorChar);
         }
 
         public int CloseCatalog(int sessionId)
