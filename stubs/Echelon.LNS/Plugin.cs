@@ -68,6 +68,20 @@ namespace Echelon.LNS.Plugin
     public class PluginFormBase : Form
     {
         public PluginObjectBase Plugin { get; set; }
+
+        /// <summary>
+        /// The plug-in object keeps its form for the next command: closing a form that is not a
+        /// dialog only hides it.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            base.OnFormClosing(e);
+            if (!e.Cancel && !Modal && e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+        }
     }
 
     /// <summary>

@@ -8,8 +8,6 @@ using System.Xml;
 using Echelon.LNS.Interop;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace ZallaNex.DevicePlugIn.Tests
 {
     /// <summary>

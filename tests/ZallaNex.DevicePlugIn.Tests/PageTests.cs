@@ -63,5 +63,64 @@ namespace ZallaNex.DevicePlugIn.Tests
             Assert.Equal(0, raw[15]);
             Assert.Equal(15, raw[7]);
         }
+
+        [Fact]
+        public void GateConfiguration()
+        {
+            Lns.NewDatabase();
+            MainForm form = Lns.Host(Lns.DEVICE);
+            FGate page = Lns.Page<FGate>(form, "tsbGate5");
+            Assert.Equal(10m, Ui.Field<NumericUpDown>(page, "udBadgePinWaitTime").Value);
+            Assert.Equal(60m, Ui.Field<NumericUpDown>(page, "udLeftOpenDuration").Value);
+            Assert.True(Ui.Field<CheckBox>(page, "cbUseDoorFb").Checked);
+
+            Ui.Field<NumericUpDown>(page, "udSilentMaxSendTime").Value = 1000m;
+            Ui.Field<CheckBox>(page, "cbUseDoorFb").Checked = false;
+            Assert.Empty(Lns.Save(form));
+
+            byte[] raw = Lns.Raw(Lns.DEVICE, "Gate 5", "UCPTgateConfig");
+            Assert.Equal(0, raw[1]);
+            Assert.Equal(new byte[] { 3, 0xE8 }, new System.ArraySegment<byte>(raw, 23, 2));
+            Assert.Equal(Lns.Raw(Lns.DEVICE, "Gate 4", "UCPTgateConfig")[24], (byte)0x2C);
+        }
+
+        [Fact]
+        public void ConversionsKeepEditsAcrossTheSelector()
+        {
+            Lns.NewDatabase();
+            MainForm form = Lns.Host(Lns.DEVICE, "Conversion 3");
+            FConversion page = (FConversion)Ui.Field<ToolStripButton>(form, "tsbConversion").Tag;
+            ComboBox selector = Ui.Field<ComboBox>(page, "cbConversion");
+            NumericUpDown high = Ui.Field<NumericUpDown>(page, "udValueHigh");
+            Assert.Equal(2, selector.SelectedIndex);
+            Assert.Equal(75m, high.Value);
+
+            high.Value = 60.5m;
+            selector.SelectedIndex = 5;
+            Assert.Equal(75m, high.Value);
+            Ui.Field<NumericUpDown>(page, "udALOn").Value = 9m;
+            selector.SelectedIndex = 2;
+            Assert.Equal(60.5m, high.Value);
+            Assert.Empty(Lns.Save(form));
+
+            Assert.Equal(121, Lns.Raw(Lns.DEVICE, "Conversion 3", "UCPTlevDisc2Switch")[6]);
+            Assert.Equal(9, Lns.Raw(Lns.DEVICE, "Conversion 6", "UCPTswitch2AL")[0]);
+        }
+
+        [Fact]
+        public void DigitalInputsAndRelayDelays()
+        {
+            Lns.NewDatabase();
+            MainForm form = Lns.Host(Lns.DEVICE);
+            FDigitalIO page = Lns.Page<FDigitalIO>(form, "tsbDigitalIO");
+            Assert.Equal(1m, Ui.Field<NumericUpDown>(page, "udOnDelay_1").Value);
+            Assert.Equal(2m, Ui.Field<NumericUpDown>(page, "udOffDelay_3").Value);
+
+            Ui.Field<NumericUpDown>(page, "udOffDelay_3").Value = 6553.5m;
+            Assert.Empty(Lns.Save(form));
+
+            Assert.Equal(6553.5m, decimal.Parse(Lns.Cp(Lns.DEVICE, "Relay", "SCPTclOffDelay")));
+            Assert.Equal(2m, decimal.Parse(Lns.Cp(Lns.DEVICE, "Digital Input 2", "SCPTclOffDelay")));
+        }
     }
 }

@@ -55,9 +55,9 @@ namespace ZallaNex.DevicePlugIn.Tests
             // The heartbeat property is one byte long here, so 6553.5 s cannot be written.
             Lns.NewDatabase(doc => ((XmlElement)doc.SelectSingleNode("//device[@name='Varco_Magazzino']//cp[@name='SCPTmaxSendTime']")).SetAttribute("length", "1"));
             LcaSystem system;
-            LcaLonMarkObject common = Lns.Object(Lns.UNREACHABLE, "Common", out system);
-            UCPTfacilityCode code = new UCPTfacilityCode(system, common, 0);
-            SCPTmaxSendTime heartbeat = new SCPTmaxSendTime(system, Lns.Object(Lns.UNREACHABLE, "Node Object"), "nvo00Time");
+            LcaLonMarkObjects objects = Lns.Device(Lns.UNREACHABLE, out system).Interface.LonMarkObjects;
+            UCPTfacilityCode code = new UCPTfacilityCode(system, objects.ItemByProgrammaticName("Common"), 0);
+            SCPTmaxSendTime heartbeat = new SCPTmaxSendTime(system, objects.ItemByProgrammaticName("Node Object"), "nvo00Time");
 
             code.Value = "55";
             Assert.True(code.Save());
@@ -67,7 +67,7 @@ namespace ZallaNex.DevicePlugIn.Tests
             heartbeat.Value = 6553.5m;
             Exception ex = Assert.Throws<Exception>(() => heartbeat.Save());
             Assert.Equal(system.LastError.Description, ex.Message);
-            Assert.NotEqual(Constants.LCA_UPDATE_COMM_ERR, system.LastError.Number);
+            Assert.NotEqual(5030, system.LastError.Number);
         }
 
         [Fact]
