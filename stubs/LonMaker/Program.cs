@@ -8,6 +8,7 @@
 //       LNS database) and the network, and sends "Configure Device", or "Configure Object" for the
 //       named LonMark object; the plug-in ends the process when its window closes.
 using System;
+using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -23,6 +24,17 @@ namespace LonMaker
         {
             try
             {
+                // The real host runs the plug-in in a process of its own; here it runs in this one,
+                // so the plug-in's assemblies are looked for in the plug-in's folder.
+                if (args.Length > 1)
+                {
+                    string folder = Path.GetDirectoryName(Path.GetFullPath(args[args.Length == 2 ? 1 : 0]));
+                    AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+                    {
+                        string file = Path.Combine(folder, new AssemblyName(e.Name).Name + ".dll");
+                        return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+                    };
+                }
                 if (args.Length == 2 && (args[0] == "/regserver" || args[0] == "/unregserver"))
                 {
                     Type attr = args[0] == "/regserver" ? typeof(ComRegisterFunctionAttribute) : typeof(ComUnregisterFunctionAttribute);
