@@ -136,7 +136,7 @@ namespace Echelon.LNS.Interop
         /// A network that is not in any database: the closed network a plug-in holds before the
         /// host sends a command.
         /// </summary>
-        public LcaNetwork()
+        internal LcaNetwork()
         {
             Name = "";
             System = new LcaSystem(null, null);
