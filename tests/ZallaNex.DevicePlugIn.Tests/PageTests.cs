@@ -81,7 +81,7 @@ namespace ZallaNex.DevicePlugIn.Tests
             byte[] raw = Lns.Raw(Lns.DEVICE, "Gate 5", "UCPTgateConfig");
             Assert.Equal(0, raw[1]);
             Assert.Equal(new byte[] { 3, 0xE8 }, new System.ArraySegment<byte>(raw, 23, 2));
-            Assert.Equal(Lns.Raw(Lns.DEVICE, "Gate 4", "UCPTgateConfig")[24], (byte)0x2C);
+            Assert.Equal((byte)0x2C, Lns.Raw(Lns.DEVICE, "Gate 4", "UCPTgateConfig")[24]);
         }
 
         [Fact]

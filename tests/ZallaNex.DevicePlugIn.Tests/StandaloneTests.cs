@@ -74,7 +74,7 @@ namespace ZallaNex.DevicePlugIn.Tests
             Assert.Equal(" Nodo: Varco_Ingresso  ", loaded);
             Assert.True(selection.Visible);
             Ui.Field<Button>(selection, "btnClose").PerformClick();
-            Assert.Equal(0, tree.Nodes.Count);
+            Assert.Empty(tree.Nodes);
             selection.Close();
         }
 
