@@ -339,6 +339,8 @@ namespace ZallaNex.DevicePlugIn
             }
             catch (Exception Exc)
             {
+                // Codici letti solo in parte: la pagina resta vuota e non salva nulla
+                cpFacilityCode = null;
                 System.Windows.Forms.MessageBox.Show("Errore durante l'accesso ai parametri di configurazione dell'oggetto < Common >.\n\n" + Exc.Message,
                         "Errore PlugIn", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
@@ -349,6 +351,8 @@ namespace ZallaNex.DevicePlugIn
         /// </summary>
         private void FCommon_Load(object sender, EventArgs e)
         {
+            // Senza configProperty (lettura fallita nel costruttore) la pagina resta vuota
+            if (this.cpFacilityCode == null) return;
             try
             {
                 // Disabilita il meccanismo di notifica
@@ -365,6 +369,8 @@ namespace ZallaNex.DevicePlugIn
             }
             catch (Exception Exc)
             {
+                // Riabilita il meccanismo di notifica
+                this.init = false;
                 MessageBox.Show("Errore durante l'accesso ai parametri di configurazione dell'oggetto < Common >.\n\n" + Exc.Message + Exc.StackTrace,
                         "Errore PlugIn", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -377,6 +383,7 @@ namespace ZallaNex.DevicePlugIn
         public bool Save()
         {
             bool modified = false;
+            if (this.cpFacilityCode == null) return false;
             for (int i = 0; i < NUM_FACILITY; ++i)
             { modified |= this.cpFacilityCode[i].Save(); }
 
@@ -388,6 +395,7 @@ namespace ZallaNex.DevicePlugIn
         /// </summary>
         public bool NeedToSave()
         {
+            if (this.cpFacilityCode == null) return false;
             for (int i = 0; i < NUM_FACILITY; ++i)
             {
                 if (this.cpFacilityCode[i].NeedToSave())
@@ -403,7 +411,7 @@ namespace ZallaNex.DevicePlugIn
         /// </summary>
         private void tbFacilityCode_TextChanged(object sender, EventArgs e)
         {
-            if (!this.init && (sender is TextBox))
+            if (!this.init && (sender is TextBox) && (this.cpFacilityCode != null))
             {
                 int i = Convert.ToInt32((sender as TextBox).Tag);
                 if (i < NUM_FACILITY)

@@ -845,6 +845,8 @@ namespace ZallaNex.DevicePlugIn
             }
             catch (Exception Exc)
             {
+                // Riabilita il meccanismo di notifica, così si può scegliere un'altra conversione
+                this.init = false;
                 MessageBox.Show("Errore durante l'accesso ai parametri di configurazione dell'oggetto < Conversion " + (m_conv + 1) + " >.\n\n" + Exc.Message,
                         "Errore PlugIn", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -860,6 +862,7 @@ namespace ZallaNex.DevicePlugIn
             bool failed = false;
             for (int i = 0; i < NUM_CONVERSION; ++i)
             {
+                if (this.cpLevDisc2Switch[i] == null) break;    // conversione non letta: le successive neppure
                 failed |= this.cpSwitch2LevDisc[i].Save();
                 failed |= this.cpSwitch2AL[i].Save();
                 failed |= this.cpSwitch2IdM[i].Save();
@@ -876,6 +879,7 @@ namespace ZallaNex.DevicePlugIn
         {
             for (int i = 0; i < NUM_CONVERSION; ++i)
             {
+                if (this.cpLevDisc2Switch[i] == null) break;
                 if (this.cpSwitch2LevDisc[i].NeedToSave()) return true;
                 if (this.cpSwitch2AL[i].NeedToSave()) return true;
                 if (this.cpSwitch2IdM[i].NeedToSave()) return true;
@@ -905,7 +909,7 @@ namespace ZallaNex.DevicePlugIn
         /// </summary>
         private void Conversion_ValueChanged(object sender, EventArgs e)
         {
-            if (!this.init)
+            if (!this.init && this.cpLevDisc2Switch[m_conv] != null)
             {
                 this.cpSwitch2LevDisc[m_conv].SwitchOn = (byte)this.udLevDiscOn.Value;
                 this.cpSwitch2LevDisc[m_conv].SwitchOff = (byte)this.udLevDiscOff.Value;

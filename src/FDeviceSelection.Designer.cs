@@ -214,6 +214,7 @@ namespace ZallaNex.DevicePlugIn
                     PluginObject.PluginInfo.Name, btnConfigure.Tag, m_system);
                 
                 form.ShowDialog();
+                form.Dispose();
                 this.Show();
              }
 		}

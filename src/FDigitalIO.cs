@@ -500,6 +500,8 @@ namespace ZallaNex.DevicePlugIn
             }
             catch (Exception Exc)
             {
+                // Riabilita il meccanismo di notifica per gli oggetti letti
+                this.init = false;
                 MessageBox.Show("Errore durante l'accesso ai parametri di configurazione dell'oggetto < " + OBJECT_NAME[i] + " >.\n\n" + Exc.Message,
                         "Errore PlugIn", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -515,6 +517,7 @@ namespace ZallaNex.DevicePlugIn
             bool failed = false;
             for (int i = 0; i < NUM_OBJECTS; ++i)
             {
+                if (this.cpOffDelay[i] == null) break;    // oggetto non letto: i successivi neppure
                 failed |= this.cpOnDelay[i].Save();
                 failed |= this.cpOffDelay[i].Save();
             }
@@ -529,6 +532,7 @@ namespace ZallaNex.DevicePlugIn
         {
             for (int i = 0; i < NUM_OBJECTS; ++i)
             {
+                if (this.cpOffDelay[i] == null) break;
                 if (this.cpOnDelay[i].NeedToSave()) return true;
                 if (this.cpOffDelay[i].NeedToSave()) return true;
             }
@@ -546,7 +550,7 @@ namespace ZallaNex.DevicePlugIn
             if (!this.init && (sender is NumericUpDown))
             {
                 int i = Convert.ToInt32((sender as NumericUpDown).Tag);
-                this.cpOnDelay[i].Value = (sender as NumericUpDown).Value;
+                if (this.cpOffDelay[i] != null) this.cpOnDelay[i].Value = (sender as NumericUpDown).Value;
             }
         }
 
@@ -558,7 +562,7 @@ namespace ZallaNex.DevicePlugIn
             if (!this.init && (sender is NumericUpDown))
             {
                 int i = Convert.ToInt32((sender as NumericUpDown).Tag);
-                this.cpOffDelay[i].Value = (sender as NumericUpDown).Value;
+                if (this.cpOffDelay[i] != null) this.cpOffDelay[i].Value = (sender as NumericUpDown).Value;
             }
         }
     }

@@ -918,6 +918,8 @@ namespace ZallaNex.DevicePlugIn
         /// </summary>
         private void FGate_Load(object sender, EventArgs e)
         {
+            // Senza configProperty (lettura fallita nel costruttore) la pagina resta vuota
+            if (this.cpGateConfig == null) return;
             try
             {
                 // Disabilita il meccanismo di notifica
@@ -952,7 +954,7 @@ namespace ZallaNex.DevicePlugIn
         /// </summary>
         public bool Save()
         {
-            return this.cpGateConfig.Save();
+            return this.cpGateConfig != null && this.cpGateConfig.Save();
         }
 
         /// <summary>
@@ -960,7 +962,7 @@ namespace ZallaNex.DevicePlugIn
         /// </summary>
         public bool NeedToSave()
         {
-            return this.cpGateConfig.NeedToSave();
+            return this.cpGateConfig != null && this.cpGateConfig.NeedToSave();
         }
         #endregion
 
@@ -971,7 +973,7 @@ namespace ZallaNex.DevicePlugIn
         /// </summary>
         private void Gate_ValueChanged(object sender, EventArgs e)
         {
-            if (!this.init)
+            if (!this.init && this.cpGateConfig != null)
             {
                 this.cpGateConfig.Function = (byte)this.udFunction.Value;
                 this.cpGateConfig.UseDoorFb = this.cbUseDoorFb.Checked;

@@ -170,6 +170,8 @@ namespace ZallaNex.DevicePlugIn
         /// </summary>
         private void FNodeObject_Load(object sender, EventArgs e)
         {
+            // Senza configProperty (lettura fallita nel costruttore) la pagina resta vuota
+            if (this.cpMaxSendTime == null) return;
             try
             {
                 // Disabilita il meccanismo di notifica
@@ -190,7 +192,7 @@ namespace ZallaNex.DevicePlugIn
         /// </summary>
         public bool Save()
         {
-            return this.cpMaxSendTime.Save();
+            return this.cpMaxSendTime != null && this.cpMaxSendTime.Save();
         }
 
         /// <summary>
@@ -198,7 +200,7 @@ namespace ZallaNex.DevicePlugIn
         /// </summary>
         public bool NeedToSave()
         {
-            return this.cpMaxSendTime.NeedToSave();
+            return this.cpMaxSendTime != null && this.cpMaxSendTime.NeedToSave();
         }
         #endregion
 
@@ -208,7 +210,7 @@ namespace ZallaNex.DevicePlugIn
         /// </summary>
         private void udMaxSendTime_ValueChanged(object sender, EventArgs e)
         {
-            if (!this.init)
+            if (!this.init && this.cpMaxSendTime != null)
                 this.cpMaxSendTime.Value = this.udMaxSendTime.Value;
         }
     }

@@ -713,6 +713,8 @@ namespace ZallaNex.DevicePlugIn
 
         private void FReader_Load(object sender, EventArgs e)
         {
+            // Without a configuration (the constructor could not read it) the page stays empty.
+            if (cpReaderConfig == null) return;
             try
             {
                 // While init is true the change handlers skip the write-back. Without this, the
@@ -745,6 +747,8 @@ namespace ZallaNex.DevicePlugIn
             }
             catch (Exception err)
             {
+                // Edits are written back again, from the controls as they now show.
+                init = false;
                 MessageBox.Show( "Errore durante l'accesso ai parametri di configurazione " + 
                                  "dell'oggetto < Reader >.\n\n" + 
                                  err.Message + err.StackTrace, "Errore PlugIn", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -756,12 +760,13 @@ namespace ZallaNex.DevicePlugIn
         //==========================================================================
         public bool Save()
         {
-            // Save and NeedToSave pass straight through to cpReaderConfig.
-            return cpReaderConfig.Save();
+            // Save and NeedToSave pass straight through to cpReaderConfig; without it there is
+            // nothing to write.
+            return cpReaderConfig != null && cpReaderConfig.Save();
         }
         public bool NeedToSave()
         {
-            return cpReaderConfig.NeedToSave();
+            return cpReaderConfig != null && cpReaderConfig.NeedToSave();
         }
 
 
@@ -787,7 +792,7 @@ namespace ZallaNex.DevicePlugIn
             }
             // The description updates during loading too, so the stored type shows its text. Only
             // the write-back is held off.
-            if (!init)
+            if (!init && cpReaderConfig != null)
             {
                 cpReaderConfig.ReaderType = Utility.GetComboBoxFunction(cbReaderType);
             }
@@ -795,7 +800,7 @@ namespace ZallaNex.DevicePlugIn
 
         private void Reader_ValueChanged(object sender, EventArgs e)
         {
-            if (!init)
+            if (!init && cpReaderConfig != null)
             {
                 // Every output control and the console checkbox share this handler, and any single
                 // change rewrites all of these fields from the controls. ReaderType is written

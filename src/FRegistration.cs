@@ -151,6 +151,7 @@ namespace ZallaNex.DevicePlugIn
             {
                 FDeviceSelection device_selection = new FDeviceSelection();
                 device_selection.ShowDialog();
+                device_selection.Dispose();
             }
             catch (Exception ex)
             {

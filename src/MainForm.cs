@@ -354,12 +354,14 @@ namespace ZallaNex.DevicePlugIn
 		{
 			FAbout about = new FAbout(false);
 			about.ShowDialog();
+			about.Dispose();
 		}
 
 		private void tsOptionsBtn_Click(object sender, EventArgs e)
 		{
 			FOptions settings = new FOptions();
 			settings.ShowDialog();
+			settings.Dispose();
 			// Reload picks up what the options dialog stored, for example CheckVersion, for the
 			// next load.
 			m_setting.Reload();

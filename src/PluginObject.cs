@@ -159,7 +159,7 @@ namespace ZallaNex.DevicePlugIn
                 {
                     if (action.CommandId == EnumCommandIds.CommDeviceFBuild)
                     {
-                        ((MainForm)(m_MainForm)).LoadPlugin(action.LcaObject, Lca.System);
+                        ((MainForm)(PluginForm)).LoadPlugin(action.LcaObject, Lca.System);
                     }
                 }
             }

@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using System.Xml;
 using Xunit;
 
 namespace ZallaNex.DevicePlugIn.Tests
@@ -62,6 +63,29 @@ namespace ZallaNex.DevicePlugIn.Tests
             Assert.Equal(1, raw[0]);
             Assert.Equal(0, raw[15]);
             Assert.Equal(15, raw[7]);
+
+            // A stored output function the page has no entry for stops the load; edits still save.
+            Lns.NewDatabase(doc =>
+            {
+                XmlElement cp = (XmlElement)doc.SelectSingleNode("//device[@name='Varco_Ingresso']//cp[@name='UCPTreaderCnf']");
+                cp.SetAttribute("value", cp.GetAttribute("value").Substring(0, 30) + "03" + cp.GetAttribute("value").Substring(32));
+            });
+            form = Lns.Host(Lns.DEVICE);
+            Assert.Single(Ui.Run(() => page = Lns.Page<FReader>(form, "tsbReader"), DialogResult.OK));
+            Ui.Field<ComboBox>(page, "cbReaderType").SelectedIndex = 2;
+            Assert.Empty(Lns.Save(form));
+            Assert.Equal(2, Lns.Raw(Lns.DEVICE, "Reader", "UCPTreaderCnf")[0]);
+
+            // A device without the Reader object: one error, then nothing to save.
+            Lns.NewDatabase(doc =>
+            {
+                XmlNode reader = doc.SelectSingleNode("//device[@name='Varco_Ingresso']//object[@name='Reader']");
+                reader.ParentNode.RemoveChild(reader);
+            });
+            form = Lns.Host(Lns.DEVICE);
+            Assert.Single(Ui.Run(() => page = Lns.Page<FReader>(form, "tsbReader"), DialogResult.OK));
+            Ui.Field<ComboBox>(page, "cbReaderType").SelectedIndex = 1;
+            Assert.Empty(Lns.Save(form));
         }
 
         [Fact]
