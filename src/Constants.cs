@@ -9,6 +9,3 @@ namespace ZallaNex.DevicePlugIn
 		public static int LCA_UPDATE_COMM_ERR = 5030;
 	}
 }
-
-// Named by a using in the UCPT*.cs files; nothing is used from it.
-namespace DialogTemplate { }

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DialogTemplate;
 using Echelon.LNS.Interop;
 using System.Xml.XPath;
 

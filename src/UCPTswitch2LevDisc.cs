@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using DialogTemplate;
 using Echelon.LNS.Interop;
 using System.Xml.XPath;
 
