@@ -132,9 +132,7 @@ namespace ZallaNex.DevicePlugIn
 		{
 			// Set device data (first call is asynchronous)
 			AsyncDelegateLoadPlugin d = new AsyncDelegateLoadPlugin(AsyncHandlerLoadPlugin);
-			object[] arguments;
-			object[] tempzArray1 = new object[] { lca_object, lca_system }; 
-			arguments = tempzArray1;
+			object[] arguments = new object[] { lca_object, lca_system };
 			// The load runs later through the form's message queue, not inside the caller. The
 			// form's handle must already exist when this is called.
 			BeginInvoke(d, arguments );
