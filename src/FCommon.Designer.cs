@@ -317,7 +317,7 @@ namespace ZallaNex.DevicePlugIn
             // Legge le configProperties utilizzate per configurare l'oggetto Common
             try
             {
-                Echelon.LNS.Interop.LcaLonMarkObject lonmarkObject = (Echelon.LNS.Interop.LcaLonMarkObject)device.Interface.LonMarkObjects.ItemByProgrammaticName("Common");
+                Echelon.LNS.Interop.LcaLonMarkObject lonmarkObject = device.Interface.LonMarkObjects.ItemByProgrammaticName("Common");
                 cpFacilityCode = new UCPTfacilityCode[NUM_FACILITY];
 
                 main_form.ShowActionMessage("Lettura parametri di configurazione ...  ", 1);

@@ -789,7 +789,7 @@ namespace ZallaNex.DevicePlugIn
                 main_form.ShowActionMessage("Lettura parametri di configurazione ...  ", 0);
                 for (i = 0; i < NUM_CONVERSION; ++i)
                 {
-                    Echelon.LNS.Interop.LcaLonMarkObject lonmarkObject = (Echelon.LNS.Interop.LcaLonMarkObject)device.Interface.LonMarkObjects.ItemByProgrammaticName("Conversion " + (i + 1));
+                    Echelon.LNS.Interop.LcaLonMarkObject lonmarkObject = device.Interface.LonMarkObjects.ItemByProgrammaticName("Conversion " + (i + 1));
 
                     cpSwitch2LevDisc[i] = new UCPTswitch2LevDisc(main_form.m_LcaSystem, lonmarkObject);
                     cpSwitch2AL[i] = new UCPTswitch2AL(main_form.m_LcaSystem, lonmarkObject);

@@ -91,7 +91,7 @@ namespace ZallaNex.DevicePlugIn
             m_server.SingleUserMode = false;
             m_server.Open();
             
-			Echelon.LNS.Interop.LcaNetworks networks = m_server.Networks as Echelon.LNS.Interop.LcaNetworks;
+			Echelon.LNS.Interop.LcaNetworks networks = m_server.Networks;
             
 			cbNetwork.Items.Clear();
 			cbNetwork.Text = "";
@@ -99,7 +99,7 @@ namespace ZallaNex.DevicePlugIn
 			if (networks.Count > 0)
 			{
 				for (int i = 1; i <= networks.Count; i++)
-					cbNetwork.Items.Add((networks[i] as Echelon.LNS.Interop.LcaNetwork).Name);
+					cbNetwork.Items.Add(networks[i].Name);
 				
                 cbNetwork.SelectedIndex = 0;
             }
@@ -112,10 +112,10 @@ namespace ZallaNex.DevicePlugIn
                 cbNetworkInterface.Enabled = true;
                 cbNetworkInterface.Items.Add("None");
                 
-                Echelon.LNS.Interop.LcaNetworkInterfaces network_interfaces = m_server.NetworkInterfaces as Echelon.LNS.Interop.LcaNetworkInterfaces;
+                Echelon.LNS.Interop.LcaNetworkInterfaces network_interfaces = m_server.NetworkInterfaces;
                
                 for (int i = 1; i <= network_interfaces.Count; i++)
-                    cbNetworkInterface.Items.Add((network_interfaces[i] as Echelon.LNS.Interop.LcaNetworkInterface).Name);
+                    cbNetworkInterface.Items.Add(network_interfaces[i].Name);
                    
                 if (network_interfaces.Count > 0)
                     cbNetworkInterface.SelectedIndex = 1;
@@ -138,13 +138,13 @@ namespace ZallaNex.DevicePlugIn
                 if (m_system != null)
                 {
                     // for each subsystem (network segment)
-                    Echelon.LNS.Interop.LcaSubsystems subsystems = m_system.Subsystems as Echelon.LNS.Interop.LcaSubsystems;
+                    Echelon.LNS.Interop.LcaSubsystems subsystems = m_system.Subsystems;
                     for (int i = 1; i <= subsystems.Count; i++)
                         // ignore subsystems called "ALL" and "Discovered"
-                        if (((subsystems[i] as Echelon.LNS.Interop.LcaSubsystem).Name != "ALL") &&
-                            ((subsystems[i] as Echelon.LNS.Interop.LcaSubsystem).Name != "Discovered"))
+                        if ((subsystems[i].Name != "ALL") &&
+                            (subsystems[i].Name != "Discovered"))
                         {
-                            Echelon.LNS.Interop.LcaSubsystem subsystem = subsystems[i] as Echelon.LNS.Interop.LcaSubsystem;
+                            Echelon.LNS.Interop.LcaSubsystem subsystem = subsystems[i];
 
                             TreeNode node = new System.Windows.Forms.TreeNode(subsystem.Name);
                             node.Tag = subsystem;

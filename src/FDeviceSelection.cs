@@ -20,14 +20,14 @@ namespace ZallaNex.DevicePlugIn
                 if (open)
                 {
                     // Le collezioni LNS partono da 1
-                    m_network = m_server.Networks[cbNetwork.SelectedIndex + 1] as Echelon.LNS.Interop.LcaNetwork;
+                    m_network = m_server.Networks[cbNetwork.SelectedIndex + 1];
                     m_network.Open();
                     m_system = m_network.System;
 
                     // La voce 0 "None" corrisponde a nessuna interfaccia di rete; la voce i alla
                     // interfaccia i della collezione
                     if (cbNetworkInterface.SelectedIndex > 0)
-                        m_system.NetworkInterface = m_server.NetworkInterfaces[cbNetworkInterface.SelectedIndex] as Echelon.LNS.Interop.LcaNetworkInterface;
+                        m_system.NetworkInterface = m_server.NetworkInterfaces[cbNetworkInterface.SelectedIndex];
                     else
                         m_system.NetworkInterface = null;
                     m_system.Open();
@@ -90,10 +90,10 @@ namespace ZallaNex.DevicePlugIn
         /// </summary>
 		private void FillSubsystem(Echelon.LNS.Interop.LcaSubsystem subsystem, TreeNode node, bool recursive)
 		{
-            Echelon.LNS.Interop.LcaSubsystems subsystems = subsystem.Subsystems as Echelon.LNS.Interop.LcaSubsystems;
+            Echelon.LNS.Interop.LcaSubsystems subsystems = subsystem.Subsystems;
             for (int i = 1; i <= subsystems.Count; i++)
             {
-                Echelon.LNS.Interop.LcaSubsystem child = subsystems[i] as Echelon.LNS.Interop.LcaSubsystem;
+                Echelon.LNS.Interop.LcaSubsystem child = subsystems[i];
 
                 TreeNode child_node = null;
                 foreach (TreeNode n in node.Nodes)
@@ -113,10 +113,10 @@ namespace ZallaNex.DevicePlugIn
                     FillSubsystem(child, child_node, true);
             }
 
-            Echelon.LNS.Interop.LcaAppDevices devices = subsystem.AppDevices as Echelon.LNS.Interop.LcaAppDevices;
+            Echelon.LNS.Interop.LcaAppDevices devices = subsystem.AppDevices;
             for (int i = 1; i <= devices.Count; i++)
             {
-                Echelon.LNS.Interop.LcaAppDevice device = devices[i] as Echelon.LNS.Interop.LcaAppDevice;
+                Echelon.LNS.Interop.LcaAppDevice device = devices[i];
 
                 bool present = false;
                 foreach (TreeNode n in node.Nodes)

@@ -461,7 +461,7 @@ namespace ZallaNex.DevicePlugIn
                 main_form.ShowActionMessage("Lettura parametri di configurazione ...  ", 0);
                 for (i = 0; i < NUM_OBJECTS; ++i)
                 {
-                    Echelon.LNS.Interop.LcaLonMarkObject lonmarkObject = (Echelon.LNS.Interop.LcaLonMarkObject)device.Interface.LonMarkObjects.ItemByProgrammaticName(OBJECT_NAME[i]);
+                    Echelon.LNS.Interop.LcaLonMarkObject lonmarkObject = device.Interface.LonMarkObjects.ItemByProgrammaticName(OBJECT_NAME[i]);
 
                     cpOnDelay[i] = new SCPTclOnDelay(main_form.m_LcaSystem, lonmarkObject);
                     cpOffDelay[i] = new SCPTclOffDelay(main_form.m_LcaSystem, lonmarkObject);

@@ -874,7 +874,7 @@ namespace ZallaNex.DevicePlugIn
             // Legge le configProperties utilizzate per configurare l'oggetto Gate n
             try
             {
-                Echelon.LNS.Interop.LcaLonMarkObject lonmarkObject = (Echelon.LNS.Interop.LcaLonMarkObject)device.Interface.LonMarkObjects.ItemByProgrammaticName("Gate " + gate);
+                Echelon.LNS.Interop.LcaLonMarkObject lonmarkObject = device.Interface.LonMarkObjects.ItemByProgrammaticName("Gate " + gate);
 
                 main_form.ShowActionMessage("Lettura parametri di configurazione ...  ", 0);
                 cpGateConfig = new UCPTgateConfig(main_form.m_LcaSystem, lonmarkObject);

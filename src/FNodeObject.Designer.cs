@@ -147,7 +147,7 @@ namespace ZallaNex.DevicePlugIn
             // Legge le configProperties utilizzate per configurare l'oggetto Node Object
             try
             {
-                Echelon.LNS.Interop.LcaLonMarkObject lonmarkObject = (Echelon.LNS.Interop.LcaLonMarkObject)device.Interface.LonMarkObjects.ItemByProgrammaticName("Node Object");
+                Echelon.LNS.Interop.LcaLonMarkObject lonmarkObject = device.Interface.LonMarkObjects.ItemByProgrammaticName("Node Object");
 
                 main_form.ShowActionMessage("Lettura parametri di configurazione ...  ", 0);
                 cpMaxSendTime = new SCPTmaxSendTime(main_form.m_LcaSystem, lonmarkObject, "nvo00Time");

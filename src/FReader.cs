@@ -676,7 +676,7 @@ namespace ZallaNex.DevicePlugIn
             {
                 // The object is looked up by its programmatic name "Reader". If the lookup or the
                 // read throws, the catch below reports it and cpReaderConfig stays null.
-                LcaLonMarkObject ucpt_reader = (LcaLonMarkObject)device.Interface.LonMarkObjects.ItemByProgrammaticName("Reader");
+                LcaLonMarkObject ucpt_reader = device.Interface.LonMarkObjects.ItemByProgrammaticName("Reader");
 
                 // The 0 and 100 progress messages bracket the UCPTreaderCnf construction, which
                 // they report as reading the configuration.

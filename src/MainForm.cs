@@ -163,7 +163,7 @@ namespace ZallaNex.DevicePlugIn
 					if (item is ToolStripButton)
 					{
 						((ToolStripButton)item).Checked = false;
-						((ToolStripButton)item).Font = new Font(((ToolStripButton)item).Font, ((ToolStripButton)item).Font.Style & FontStyle.Regular);
+						item.Font = new Font(item.Font, item.Font.Style & FontStyle.Regular);
 					}
 				}
 
@@ -183,7 +183,7 @@ namespace ZallaNex.DevicePlugIn
 				{
 					// Any failure reading the "Node Object" version shows "????" and skips the
 					// version check entirely.
-					m_Version = new UCPTversion((LNS.LcaLonMarkObject)(((LNS.LcaLonMarkObjects)m_device.Interface.LonMarkObjects).ItemByProgrammaticName("Node Object")));
+					m_Version = new UCPTversion(m_device.Interface.LonMarkObjects.ItemByProgrammaticName("Node Object"));
 					tsDeviceVersion.Text = " Versione: " + m_Version.ShortStrVersion + "  ";
 
 					DialogResult ret = DialogResult.Yes;
@@ -429,7 +429,7 @@ namespace ZallaNex.DevicePlugIn
 					if (item is ToolStripButton)
 					{
 						((ToolStripButton)item).Checked = false;
-						((ToolStripButton)item).Font = new Font(((ToolStripButton)item).Font, ((ToolStripButton)item).Font.Style & FontStyle.Regular);
+						item.Font = new Font(item.Font, item.Font.Style & FontStyle.Regular);
 					}
 				}
 
