@@ -241,9 +241,9 @@ namespace ZallaNex.DevicePlugIn
                         lError = ldrfCatalog.CatalogAddDir(s32SessionId, strLonWorksPath + RES_FILES_PATH);
 
                         // A directory that is already in the catalog is not an error, so a
-                        // reinstall does not show the failure message; code 15 is mapped to
-                        // success before the common check below.
-                        if (lError == 15)        //lcaerrAlreadyInCatalog   
+                        // reinstall does not show the failure message; lcaerrAlreadyInCatalog is
+                        // mapped to success before the common check below.
+                        if (lError == (int)eLcaErrCodes.lcaerrAlreadyInCatalog)
                             lError = (int)eLcaErrCodes.lcaerrOK;
 
                         // Refresh and close run only after the catalog opened, whatever
