@@ -36,9 +36,7 @@ namespace ZallaNex.DevicePlugIn
     private LcaDataPoint         m_dp;            // data point used to read/write to/from device
 
     /// <summary>
-    /// Serves both as the number of reserved bytes and as a fixed position: index 15 in the
-    /// one-based read in Load and buf[15] in Save. Changing it moves the Out2OnDisabled byte and
-    /// shifts the reserved block.
+    /// Number of reserved bytes, which follow Out2OnDisabled.
     /// </summary>
     private const int NUM_RFU = 15;
 
@@ -83,7 +81,7 @@ namespace ZallaNex.DevicePlugIn
       m_Out1OnDeniedTime  =  Convert.ToDecimal(slData.GetValue(12)) / 10;
       m_Out2OnDenied      =  (byte)slData.GetValue(13);
       m_Out2OnDeniedTime  =  Convert.ToDecimal(slData.GetValue(14)) / 10;
-      m_Out1OnDisabled    =  (byte)slData.GetValue(NUM_RFU);
+      m_Out1OnDisabled    =  (byte)slData.GetValue(15);
       m_Out2OnDisabled    =  (byte)slData.GetValue(16);
 
       // Reads the reserved bytes from indices 17 to 31, so the property must be at least 31 bytes
@@ -124,7 +122,7 @@ namespace ZallaNex.DevicePlugIn
         buf[12] = m_Out2OnDenied;
         buf[13] = Convert.ToByte(m_Out2OnDeniedTime * 10);
         buf[14] = m_Out1OnDisabled;
-        buf[NUM_RFU] = m_Out2OnDisabled;
+        buf[15] = m_Out2OnDisabled;
 
         for (i = 0; i < NUM_RFU; i++)
         {
