@@ -26,7 +26,7 @@ namespace ZallaNex.DevicePlugIn
 		{ 
 			// RawValue is read as an Array. The reads below start at index 1, while Save writes
 			// from index 0.
-			Array ja = (Array) m_dp.RawValue;
+			Array slData = (Array) m_dp.RawValue;
 			byte year_hi;
 			byte year_lo;
 			byte mon;  // number of months
@@ -38,13 +38,13 @@ namespace ZallaNex.DevicePlugIn
 			m_save = false;
 			try
 			{
-				year_hi =  (byte) ja.GetValue(1);
-				year_lo =  (byte) ja.GetValue(2);
-				mon = (byte) ja.GetValue(3);   
-				day = (byte) ja.GetValue(4);   
-				hr = (byte) ja.GetValue(5);   
-				min = (byte) ja.GetValue(6);   
-				sec = (byte) ja.GetValue(7);   
+				year_hi =  (byte) slData.GetValue(1);
+				year_lo =  (byte) slData.GetValue(2);
+				mon = (byte) slData.GetValue(3);   
+				day = (byte) slData.GetValue(4);   
+				hr = (byte) slData.GetValue(5);   
+				min = (byte) slData.GetValue(6);   
+				sec = (byte) slData.GetValue(7);   
 				// Year is stored big-endian across two bytes. Example: hi 7 and lo 210 give
 				// 7*256+210 = 2002.
 				int yr = (256*year_hi) + year_lo;
